@@ -10,6 +10,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Program {
 
+    // The objects that the scene files hold hidden until the scripts show them.
     static string[] startInactive = { "Locked", "Commingsoon", "BazzukaBaughtText", "LoadingBar", "GameOver", "MissionComplete", "Rateus", "ScreenCamera", "ScreenHUD", "DestroyVehicle", "EscapeInstructions", "HealthInsctructions", "HealthCritical", "WeaponChangeButton" };
 
     public static void Main() {
@@ -63,9 +64,8 @@ public class Program {
                 field.SetValue(script, new GameObject(field.Name));
             else if (field.FieldType.IsSubclassOf(typeof(Component)))
                 field.SetValue(script, new GameObject(field.Name).AddComponent(field.FieldType));
-            var made = GameObject.Find(field.Name);
-            if (made != null && Array.IndexOf(startInactive, field.Name) >= 0)
-                made.SetActive(false);
+            if (Array.IndexOf(startInactive, field.Name) >= 0)
+                GameObject.Find(field.Name).SetActive(false);
         }
         return script;
     }

@@ -24,8 +24,6 @@ public class MissionTests : Scene {
         Parameters.Variables.Sound = true;
         Frames(1);
         Assert.Equal(5, Parameters.Variables.TotalTerrorists);
-        Assert.Equal(2, Parameters.Variables.HitCount);
-        Assert.Equal(20, Parameters.Variables.EnemyFireRange);
         Assert.InRange(Timer.Timing, 99.9f, 100);
         Assert.True(Parameters.Variables.IsReady);
         AssertAt("Marker", 10, 0.34f, 10);

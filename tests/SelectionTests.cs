@@ -12,8 +12,8 @@ public class SelectionTests : Scene {
 
     [Fact]
     public void ScreenOpensWithUnlockedCardsMusicCoinsAndTheWeaponState() {
-        Time.timeScale = 0.001f;
         Open("LevelSelectionScene");
+        Time.timeScale = 0.001f;
         Run("pref Level3 1", "pref sound 1", "pref coins 500", "pref Bazuuka 1", "wait 0.04");
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(1, PlayerPrefs.GetInt("Level1"));

@@ -13,8 +13,11 @@ namespace UnityEngine
         public static T FindObjectOfType<T>() where T : Component
         {
             foreach (var o in Engine.Objects)
-                if (o.GetComponent<T>() != null)
-                    return o.GetComponent<T>();
+            {
+                var found = o.GetComponent<T>();
+                if (found != null)
+                    return found;
+            }
             return null;
         }
     }
