@@ -336,7 +336,7 @@ public class GameManager : MonoBehaviour {
                 if (!countcoins)
                 {
                     countcoins = true;
-                    Parameters.Variables.coins += Parameters.Variables.TerroristsKilled * 50 + (int)TimerObject.GetComponent<TimerScript>().Timing * 10;
+                    Parameters.Variables.coins += Parameters.Variables.TerroristsKilled * 10 + (int)TimerObject.GetComponent<TimerScript>().Timing * 10;
                     PlayerPrefs.SetInt("coins", Parameters.Variables.coins);
                 }
                 GameOverCheck = true;

@@ -15,7 +15,7 @@ public class HealthPackScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        if (Vector3.Distance(transform.position, Healthpack.transform.position) < 1)
+        if (Healthpack.activeSelf && Vector3.Distance(transform.position, Healthpack.transform.position) < 1)
         {
             Healthpack.SetActive(false);
             Parameters.Variables.PlayerHealth = 250;

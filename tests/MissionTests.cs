@@ -133,7 +133,7 @@ public class MissionTests : Scene {
         Assert.False(Active("TimerObject"));
         Assert.Equal(0.001f, Time.timeScale);
         Frames(400);
-        Assert.Equal(3 * 50 + secondsLeft * 10, Parameters.Variables.coins);
+        Assert.Equal(3 * 10 + secondsLeft * 10, Parameters.Variables.coins);
         Assert.Equal(Parameters.Variables.coins, PlayerPrefs.GetInt("coins"));
         Assert.Equal("Coins : " + (3 * 10 + secondsLeft * 10), Text("GameOverScore"));
         Assert.Equal(1, Count("clip: LevelFail"));
@@ -146,7 +146,7 @@ public class MissionTests : Scene {
         Frames(1);
         Run("set TerroristsKilled 2", "wait 101");
         Assert.True(Active("GameOver"));
-        Assert.Equal(100, Parameters.Variables.coins);
+        Assert.Equal(20, Parameters.Variables.coins);
         Assert.Equal("Coins : 20", Text("GameOverScore"));
     }
 
@@ -245,5 +245,7 @@ public class MissionTests : Scene {
         Run("move Player -10 0 0.5", "wait 0.1");
         Assert.False(Active("Healthpack"));
         Assert.Equal(250, Parameters.Variables.PlayerHealth);
+        Run("set PlayerHealth 100", "wait 0.1");
+        Assert.Equal(100, Parameters.Variables.PlayerHealth);
     }
 }
