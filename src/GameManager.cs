@@ -157,11 +157,11 @@ public class GameManager : MonoBehaviour {
     {
         // Both HUD timers show the same clock as mm:ss, for example 2 minutes and 5 seconds shows
         // as "02:05".
-        SoldierTimer.GetComponent<Text>().text = TimerObject.GetComponent<TimerScript>().TimerForMinutes.ToString("00") + ":" + TimerObject.GetComponent<TimerScript>().TimerForSeconds.ToString("00");
-        CarTimer.GetComponent<Text>().text = TimerObject.GetComponent<TimerScript>().TimerForMinutes.ToString("00") + ":" + TimerObject.GetComponent<TimerScript>().TimerForSeconds.ToString("00");
+        SoldierTimer.text = TimerObject.GetComponent<TimerScript>().TimerForMinutes.ToString("00") + ":" + TimerObject.GetComponent<TimerScript>().TimerForSeconds.ToString("00");
+        CarTimer.text = TimerObject.GetComponent<TimerScript>().TimerForMinutes.ToString("00") + ":" + TimerObject.GetComponent<TimerScript>().TimerForSeconds.ToString("00");
 
 
-        Healthbar.value = (float)Parameters.Variables.PlayerHealth;
+        Healthbar.value = Parameters.Variables.PlayerHealth;
         Score.GetComponent<Text>().text = "Kills : " + Parameters.Variables.TerroristsKilled + "/" + Parameters.Variables.TotalTerrorists;
 
 
@@ -276,9 +276,9 @@ public class GameManager : MonoBehaviour {
 
 
                     }
-                    GameCompleteKills.GetComponent<Text>().text = "Kills : " + enemieskilled;
-                    GameCompleteTimee.GetComponent<Text>().text = "Time : " + timeleft;
-                    GameCompleteScore.GetComponent<Text>().text = "Coins : " + GameScore;
+                    GameCompleteKills.text = "Kills : " + enemieskilled;
+                    GameCompleteTimee.text = "Time : " + timeleft;
+                    GameCompleteScore.text = "Coins : " + GameScore;
                     // Every 6th frame, the displayed score rises by 50 per kill first, then by 10
                     // per second left, while the kill and time labels count down. This makes the
                     // counting animation.
@@ -355,9 +355,9 @@ public class GameManager : MonoBehaviour {
                 MapCamera.SetActive(false);
                 BackGround.SetActive(false);
 
-                GameOverKills.GetComponent<Text>().text = "Kills : " + enemieskilled;
-                GameOverTimee.GetComponent<Text>().text = "Time : " + timeleft;
-                GameOverScore.GetComponent<Text>().text = "Coins : " + GameScore;
+                GameOverKills.text = "Kills : " + enemieskilled;
+                GameOverTimee.text = "Time : " + timeleft;
+                GameOverScore.text = "Coins : " + GameScore;
                 // Unlike the win screen, the fail tally counts 10 per kill, every 3rd frame.
                 if (frametimer % 3 == 0)
                 {
@@ -590,7 +590,7 @@ public class GameManager : MonoBehaviour {
             // Level 21 is free roam: no timer, no targets and no marker, and freeroaming turns off
             // the fail check.
             case 21:
-                TimerObject.transform.gameObject.SetActive(false);
+                TimerObject.SetActive(false);
                 Parameters.Variables.TotalTerrorists = 0;
                 Marker.SetActive(false);
                 MapMarker.SetActive(false);

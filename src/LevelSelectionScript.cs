@@ -298,7 +298,7 @@ public class LevelSelectionScript : MonoBehaviour {
 
         // Coins are read from PlayerPrefs, not from Parameters, so the display shows the saved
         // balance.
-        Coins.GetComponent<Text>().text = "Coins : " + PlayerPrefs.GetInt("coins");
+        Coins.text = "Coins : " + PlayerPrefs.GetInt("coins");
     }
   
 }
