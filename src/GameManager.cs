@@ -49,7 +49,7 @@ public class GameManager : MonoBehaviour {
     public Light GameLight;
 
     public bool VictoryInitiated = false;
-    private bool ChartboostAdDisplayed = false;
+    private bool AdDisplayed = false;
     
     private bool freeroaming = false;
     
@@ -297,7 +297,7 @@ public class GameManager : MonoBehaviour {
                     }
                     // Only one full-screen ad per mission end. On a win the order is Heyzap, then
                     // Chartboost, then Leadbolt.
-                    if (!ChartboostAdDisplayed)
+                    if (!AdDisplayed)
                     {
                         AdMob.StartAdMob();
                         
@@ -314,7 +314,7 @@ public class GameManager : MonoBehaviour {
                         {
                             LeadBoltWrapper.LoadInterstitial();
                         }
-                        ChartboostAdDisplayed = true;
+                        AdDisplayed = true;
                     }
                 }
             }
@@ -383,10 +383,10 @@ public class GameManager : MonoBehaviour {
                 // The ad order on failure is Chartboost, then Heyzap, then Leadbolt.
                 StartCoroutine(waitforad());
 
-                if (!ChartboostAdDisplayed)
+                if (!AdDisplayed)
                 {
     				AdMob.StartAdMob();
-                    ChartboostAdDisplayed = true;
+                    AdDisplayed = true;
     				 print("ChartboostSDK.CBExternal.hasInterstitial(ChartboostSDK.CBLocation.Default)  "+ChartboostSDK.CBExternal.hasInterstitial(ChartboostSDK.CBLocation.Default));
 					 if (ChartboostSDK.CBExternal.hasInterstitial(ChartboostSDK.CBLocation.Default))
 					 {
