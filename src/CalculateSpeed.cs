@@ -4,7 +4,7 @@ using UnityEngine;
 /// </summary>
 public class CalculateSpeed : MonoBehaviour {
 
-    public float trainspeed;
+    public float speed;
     Vector3 lastPosition;
 
     void Start() {
@@ -12,7 +12,7 @@ public class CalculateSpeed : MonoBehaviour {
     }
 
     void Update() {
-        trainspeed = Vector3.Distance(transform.position, lastPosition) / Time.deltaTime;
+        speed = Vector3.Distance(transform.position, lastPosition) / Time.deltaTime;
         lastPosition = transform.position;
     }
 }

@@ -234,7 +234,7 @@ public class GameManager : MonoBehaviour {
 
             // The finish counts only when the player is within 2 units of it and nearly stopped
             // (speed below 0.5).
-            if (Vector3.Distance(FinishPoint.transform.position, Player.transform.position) < 2f && Player.GetComponent<CalculateSpeed>().trainspeed < 0.5)
+            if (Vector3.Distance(FinishPoint.transform.position, Player.transform.position) < 2f && Player.GetComponent<CalculateSpeed>().speed < 0.5)
             {
 
                 // The game is slowed almost to a stop rather than set to zero, so per-frame Update
